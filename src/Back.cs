@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class Back : MonoBehaviour
+{
+    static public bool ShowGUI;
+    public GameObject startGameOff;
+    public GameObject mainMenuOn;
+	
+    void Start()
+    {
+        ShowGUI = true;
+    }
+	
+    void Update()
+    {
+        bool v = true;
+        if (ShowGUI == v)
+            guiTexture.enabled = true;
+        else
+            guiTexture.enabled = false;
+        // Runs action only for touches that begin on the texture while ShowGUI is true.
+        if ((ShowGUI == v) && (Input.touchCount > 0))
+        {
+            for (int i = 0;i < Input.touchCount;i++)
+            {
+                Touch z = Input.GetTouch(i);
+                if ((z.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(z.position))
+                        action();
+            }
+        }
+    }
+	
+    public virtual void action()
+    {
+        // Hides the startGameOff panel and returns to mainMenuOn.
+        startGameOff.active = false;
+        mainMenuOn.active = true;
+    }
+	
+    void Main() {}
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class BasementSelect : MonoBehaviour
+{
+    static public bool ShowGUI;
+    public GameObject Levels;
+    public GameObject Basement;
+	
+    void Start()
+    {
+        ShowGUI = true;
+    }
+	
+    void Update()
+    {
+        bool v = true;
+        if (ShowGUI == v)
+            guiTexture.enabled = true;
+        else
+            guiTexture.enabled = false;
+        // Multiple simultaneous new touches on the button each run action in the same frame.
+        if ((ShowGUI == v) && (Input.touchCount > 0))
+        {
+            for (int i = 0;i < Input.touchCount;i++)
+            {
+                Touch z = Input.GetTouch(i);
+                if ((z.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(z.position))
+                        action();
+            }
+        }
+    }
+	
+    public virtual void action()
+    {
+        // Opens the Basement panel and hides the Levels panel.
+        Levels.active = false;
+        Basement.active = true;
+    }
+	
+    void Main() {}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class Exit : MonoBehaviour
+{
+    static public bool ShowGUI;
+	
+    void Start()
+    {
+        ShowGUI = true;
+    }
+	
+    void Update()
+    {
+        bool v = true;
+        if (ShowGUI == v)
+            guiTexture.enabled = true;
+        else
+            guiTexture.enabled = false;
+        // A new touch landing on the button quits the app; Application.Quit does nothing in the
+        // editor.
+        if ((ShowGUI == v) && (Input.touchCount > 0))
+        {
+            for (int i = 0;i < Input.touchCount;i++)
+            {
+                Touch z = Input.GetTouch(i);
+                if ((z.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(z.position))
+                        action();
+            }
+        }
+    }
+	
+    public virtual void action()
+    {
+        // Quits the running application.
+        Application.Quit();
+    }
+	
+    void Main() {}
+}

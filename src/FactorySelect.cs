@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class FactorySelect : MonoBehaviour
+{
+    static public bool ShowGUI;
+    public GameObject Factory;
+    public GameObject Levels;
+	
+    void Start()
+    {
+        ShowGUI = true;
+    }
+	
+    void Update()
+    {
+        bool v = true;
+        // The static ShowGUI is shared by every FactorySelect, so clearing it hides all of them at
+        // once.
+        if (ShowGUI == v)
+            guiTexture.enabled = true;
+        else
+            guiTexture.enabled = false;
+        if ((ShowGUI == v) && (Input.touchCount > 0))
+        {
+            // Each new touch that hits the texture calls action, so two fingers landing together
+            // call it twice.
+            for (int i = 0;i < Input.touchCount;i++)
+            {
+                Touch z = Input.GetTouch(i);
+                if ((z.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(z.position))
+                        action();
+            }
+        }
+    }
+	
+    public virtual void action()
+    {
+        // Reverse of BackFactory: shows the Factory group and hides the Levels group.
+        Factory.active = true;
+        Levels.active = false;
+    }
+	
+    void Main() {}
+}

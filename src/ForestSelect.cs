@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class ForestSelect : MonoBehaviour
+{
+    static public bool ShowGUI;
+    public GameObject Levels;
+    public GameObject Forest;
+	
+    void Start()
+    {
+        ShowGUI = true;
+    }
+	
+    void Update()
+    {
+        bool v = true;
+        if (ShowGUI == v)
+            guiTexture.enabled = true;
+        else
+            guiTexture.enabled = false;
+        // One action call per new touch that lands on the texture.
+        if ((ShowGUI == v) && (Input.touchCount > 0))
+        {
+            for (int i = 0;i < Input.touchCount;i++)
+            {
+                Touch z = Input.GetTouch(i);
+                if ((z.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(z.position))
+                        action();
+            }
+        }
+    }
+	
+    public virtual void action()
+    {
+        // Opens the Forest panel and hides the Levels panel.
+        Forest.active = true;
+        Levels.active = false;
+    }
+	
+    void Main() {}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; adding it to an object changes nothing.
+/// </summary>
+public class Level2 : MonoBehaviour
+{
+	
+    void Start()
+    {
+		
+    }
+	
+    void Update()
+    {
+		
+    }
+	
+    void Main() {}
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class OutsideSelect : MonoBehaviour
+{
+    static public bool ShowGUI;
+    public GameObject Level;
+    public GameObject Outside;
+	
+    void Start()
+    {
+        ShowGUI = true;
+    }
+	
+    void Update()
+    {
+        bool v = true;
+        if (ShowGUI == v)
+            guiTexture.enabled = true;
+        else
+            guiTexture.enabled = false;
+        // Only touches that begin this frame and land on the texture run action.
+        if ((ShowGUI == v) && (Input.touchCount > 0))
+        {
+            for (int i = 0;i < Input.touchCount;i++)
+            {
+                Touch z = Input.GetTouch(i);
+                if ((z.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(z.position))
+                        action();
+            }
+        }
+    }
+	
+    public virtual void action()
+    {
+        // Opens the Outside panel and hides the Level panel.
+        Outside.active = true;
+        Level.active = false;
+    }
+	
+    void Main() {}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PlayerFire : MonoBehaviour {
+	public AudioClip Fire;
+	public GameObject Weapon;
+	
+	/// <summary>
+	/// Because this is static, all PlayerFire instances share one flag, and any Start sets it true
+	/// for all of them.
+	/// </summary>
+	[System.NonSerialized]
+	static public bool ShowGUI = false;
+	
+	
+	public virtual void Start() {
+	  ShowGUI = true;
+	}
+	
+	public virtual void Update(){
+		var touch = true;
+		
+		if(ShowGUI == touch) {
+			guiTexture.enabled = true;
+		} else {
+			guiTexture.enabled = false;
+		}
+		
+		if(ShowGUI == touch) {
+			if(Input.touchCount > 0)
+			{
+				for(var i = 0; i < Input.touchCount; i ++)
+				{
+					var touchs = Input.GetTouch(i);
+					// Only the first frame of a touch counts, so a held finger fires once.
+					if(touchs.phase == TouchPhase.Began)
+					{
+						if(guiTexture.HitTest(touchs.position))
+						{
+							action();
+						}
+					}
+				}
+			}
+		}
+	}
+	
+	public virtual void action(){
+		Weapon.SendMessage("LaunchProjectile");
+	}
+}

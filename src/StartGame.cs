@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class StartGame : MonoBehaviour
+{
+    static public bool ShowGUI;
+    public GameObject MainMenu;
+    public GameObject Levels;
+	
+    void Start()
+    {
+        ShowGUI = true;
+    }
+	
+    void Update()
+    {
+        bool v = true;
+        if (ShowGUI == v)
+            guiTexture.enabled = true;
+        else
+            guiTexture.enabled = false;
+        // Runs action only for touches that begin on the texture while ShowGUI is true.
+        if ((ShowGUI == v) && (Input.touchCount > 0))
+        {
+            for (int i = 0;i < Input.touchCount;i++)
+            {
+                Touch z = Input.GetTouch(i);
+                if ((z.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(z.position))
+                        action();
+            }
+        }
+    }
+	
+    public virtual void action()
+    {
+        // Hides the main menu and shows the level selection panel.
+        MainMenu.active = false;
+        Levels.active = true;
+    }
+	
+    void Main() {}
+}
