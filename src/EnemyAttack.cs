@@ -32,9 +32,9 @@ public class EnemyAttack : MonoBehaviour
 	
 	void Update()
 	{
-		// Checks for exactly 0, so damage that skips past zero, e.g. 3 minus 2 twice gives -1,
-		// never triggers it.
-		if(EnemyHealth == 0)
+		// The enemy dies once its health runs out, also when damage skips past zero, e.g. 3 minus 2
+		// twice gives -1.
+		if(EnemyHealth <= 0)
 		{
 			PlayerAttack();
 		}

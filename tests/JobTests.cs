@@ -177,6 +177,15 @@ public class JobTests
 	}
 
 	[Fact]
+	public void EnemyDiesWhenDamagePassesZero()
+	{
+		Level1();
+		Get<EnemyAttack>("EnemyBody").EnemyDamage = 2;
+		Game.Play("tap Fire", "touch Bullet(Clone) EnemyBody", "wait 0.5", "tap Fire", "touch Bullet(Clone) EnemyBody");
+		AssertEnemyDead();
+	}
+
+	[Fact]
 	public void PlayerContactKillsEnemy()
 	{
 		Level1("touch Player EnemyBody");
