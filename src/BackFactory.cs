@@ -13,16 +13,15 @@ public class BackFactory : MonoBehaviour
 	
     void Update()
     {
-        bool v = true;
         // The texture is shown or hidden every frame from the static flag, which all instances of
         // this class share.
-        if (ShowGUI == v)
+        if (ShowGUI == true)
             guiTexture.enabled = true;
         else
             guiTexture.enabled = false;
         // Only touches in their first frame count, so a held finger fires action once, not every
         // frame.
-        if ((ShowGUI == v) && (Input.touchCount > 0))
+        if ((ShowGUI == true) && (Input.touchCount > 0))
         {
             for (int i = 0;i < Input.touchCount;i++)
             {

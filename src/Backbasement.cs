@@ -13,14 +13,13 @@ public class Backbasement : MonoBehaviour
 	
     void Update()
     {
-        bool v = true;
-        if (ShowGUI == v)
+        if (ShowGUI == true)
             guiTexture.enabled = true;
         else
             guiTexture.enabled = false;
         // Like the other menu buttons, this reacts only to touches starting on the texture while
         // ShowGUI is true.
-        if ((ShowGUI == v) && (Input.touchCount > 0))
+        if ((ShowGUI == true) && (Input.touchCount > 0))
         {
             for (int i = 0;i < Input.touchCount;i++)
             {

@@ -11,14 +11,13 @@ public class Exit : MonoBehaviour
 	
     void Update()
     {
-        bool v = true;
-        if (ShowGUI == v)
+        if (ShowGUI == true)
             guiTexture.enabled = true;
         else
             guiTexture.enabled = false;
         // A new touch landing on the button quits the app; Application.Quit does nothing in the
         // editor.
-        if ((ShowGUI == v) && (Input.touchCount > 0))
+        if ((ShowGUI == true) && (Input.touchCount > 0))
         {
             for (int i = 0;i < Input.touchCount;i++)
             {

@@ -13,14 +13,13 @@ public class FactorySelect : MonoBehaviour
 	
     void Update()
     {
-        bool v = true;
         // The static ShowGUI is shared by every FactorySelect, so clearing it hides all of them at
         // once.
-        if (ShowGUI == v)
+        if (ShowGUI == true)
             guiTexture.enabled = true;
         else
             guiTexture.enabled = false;
-        if ((ShowGUI == v) && (Input.touchCount > 0))
+        if ((ShowGUI == true) && (Input.touchCount > 0))
         {
             // Each new touch that hits the texture calls action, so two fingers landing together
             // call it twice.

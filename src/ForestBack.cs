@@ -13,13 +13,12 @@ public class ForestBack : MonoBehaviour
 	
     void Update()
     {
-        bool v = true;
-        if (ShowGUI == v)
+        if (ShowGUI == true)
             guiTexture.enabled = true;
         else
             guiTexture.enabled = false;
         // ShowGUI is static and shared by every ForestBack instance.
-        if ((ShowGUI == v) && (Input.touchCount > 0))
+        if ((ShowGUI == true) && (Input.touchCount > 0))
         {
             for (int i = 0;i < Input.touchCount;i++)
             {

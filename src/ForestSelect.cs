@@ -13,13 +13,12 @@ public class ForestSelect : MonoBehaviour
 	
     void Update()
     {
-        bool v = true;
-        if (ShowGUI == v)
+        if (ShowGUI == true)
             guiTexture.enabled = true;
         else
             guiTexture.enabled = false;
         // One action call per new touch that lands on the texture.
-        if ((ShowGUI == v) && (Input.touchCount > 0))
+        if ((ShowGUI == true) && (Input.touchCount > 0))
         {
             for (int i = 0;i < Input.touchCount;i++)
             {

@@ -12,8 +12,7 @@ public class GuiTochInteract : MonoBehaviour
 	
 	void Update() 
 	{
-		bool v = true;
-		if (ShowGUI == v) 
+		if (ShowGUI == true) 
 		{			
 			(guiTexture as GUITexture).enabled = true;
 		}
@@ -23,7 +22,7 @@ public class GuiTochInteract : MonoBehaviour
 			(guiTexture as GUITexture).enabled = false;
 		}
 		// Only touches that begin this frame and land on the texture count.
-		if ((ShowGUI == v) && (Input.touchCount > 0)) 
+		if ((ShowGUI == true) && (Input.touchCount > 0)) 
 		{
 			for (int i = 0; i < Input.touchCount; ++i) 
 			{

@@ -11,14 +11,13 @@ public class Level1 : MonoBehaviour
 	
     void Update()
     {
-        bool v = true;
         // ShowGUI is static, so setting it false from anywhere hides this button and stops its
         // touch handling.
-        if (ShowGUI == v)
+        if (ShowGUI == true)
             guiTexture.enabled = true;
         else
             guiTexture.enabled = false;
-        if ((ShowGUI == v) && (Input.touchCount > 0))
+        if ((ShowGUI == true) && (Input.touchCount > 0))
         {
             for (int i = 0;i < Input.touchCount;i++)
             {

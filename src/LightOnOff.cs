@@ -60,13 +60,12 @@ public class LightOnOff : MonoBehaviour {
 	public virtual void Update ()
 	{
 		
-		var enabled = true;
 		if(light.enabled == false)
 			{
 				// Light1 follows the light's on state every frame.
 				Light1.active = false;
 			}
-		if(light.enabled == enabled)
+		if(light.enabled == true)
 			{
 				Light1.active = true;
 			}

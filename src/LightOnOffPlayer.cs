@@ -50,34 +50,33 @@ public class LightOnOffPlayer : MonoBehaviour {
 		}
 		
 		public virtual void Update() {
-		var enabled = true;
 		
-		if(GreenLight == enabled) {
+		if(GreenLight == true) {
 			if(light.enabled == false) {
 				LightGreen.active = false;
 			}
-			if(light.enabled == enabled) {
+			if(light.enabled == true) {
 				light.color = Color.green;
 				LightGreen.active = true;
 			}
 		}
 		
-		if(RedLight == enabled) {
+		if(RedLight == true) {
 			if(light.enabled == false) {
 				LightRed.active = false;
 			}
-			if(light.enabled == enabled) {
+			if(light.enabled == true) {
 				light.color = Color.red;
 				LightRed.active = true;
 			}
 		}
 		// Whichever flag is set switches the other lamp object off, so at most one lamp stays
 		// active.
-		if(GreenLight == enabled) {
+		if(GreenLight == true) {
 			RedLight = false;
 			LightRed.active = false;
 		}
-		if(RedLight == enabled) {
+		if(RedLight == true) {
 			GreenLight = false;
 			LightGreen.active = false;
 		}

@@ -18,15 +18,14 @@ public class PlayerFire : MonoBehaviour {
 	}
 	
 	public virtual void Update(){
-		var touch = true;
 		
-		if(ShowGUI == touch) {
+		if(ShowGUI == true) {
 			guiTexture.enabled = true;
 		} else {
 			guiTexture.enabled = false;
 		}
 		
-		if(ShowGUI == touch) {
+		if(ShowGUI == true) {
 			if(Input.touchCount > 0)
 			{
 				for(var i = 0; i < Input.touchCount; i ++)

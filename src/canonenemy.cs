@@ -15,8 +15,7 @@ public class Canonenemy : MonoBehaviour
 	
 	void LaunchProjectile()
 	{
-		bool v = true;
-		if(Fire == v)
+		if(Fire == true)
 		{
 			Rigidbody clone;
 			clone = (Rigidbody)Instantiate (theBullet, transform.position, transform.rotation);
