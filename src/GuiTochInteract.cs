@@ -14,12 +14,12 @@ public class GuiTochInteract : MonoBehaviour
 	{
 		if (ShowGUI == true) 
 		{			
-			(guiTexture as GUITexture).enabled = true;
+			guiTexture.enabled = true;
 		}
 		
 		else 
 		{
-			(guiTexture as GUITexture).enabled = false;
+			guiTexture.enabled = false;
 		}
 		// Only touches that begin this frame and land on the texture count.
 		if ((ShowGUI == true) && (Input.touchCount > 0)) 
@@ -28,7 +28,7 @@ public class GuiTochInteract : MonoBehaviour
 			{
 				Touch touch = Input.GetTouch(i);
 				if (touch.phase == TouchPhase.Began)
-				if ((guiTexture as GUITexture).HitTest(touch.position)) 
+				if (guiTexture.HitTest(touch.position)) 
 				action();				
 			}
 		}
