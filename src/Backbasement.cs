@@ -23,9 +23,9 @@ public class Backbasement : MonoBehaviour
         {
             for (int i = 0;i < Input.touchCount;i++)
             {
-                Touch z = Input.GetTouch(i);
-                if ((z.phase == TouchPhase.Began))
-                    if (guiTexture.HitTest(z.position))
+                Touch touch = Input.GetTouch(i);
+                if ((touch.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(touch.position))
                         action();
             }
         }

@@ -21,11 +21,11 @@ public class Level1 : MonoBehaviour
         {
             for (int i = 0;i < Input.touchCount;i++)
             {
-                Touch z = Input.GetTouch(i);
+                Touch touch = Input.GetTouch(i);
                 // Only the Began phase triggers, so dragging onto the button from elsewhere does
                 // not start the level.
-                if ((z.phase == TouchPhase.Began))
-                    if (guiTexture.HitTest(z.position))
+                if ((touch.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(touch.position))
                         action();
             }
         }

@@ -30,11 +30,11 @@ public class PlayerFire : MonoBehaviour {
 			{
 				for(var i = 0; i < Input.touchCount; i ++)
 				{
-					var touchs = Input.GetTouch(i);
+					var touch = Input.GetTouch(i);
 					// Only the first frame of a touch counts, so a held finger fires once.
-					if(touchs.phase == TouchPhase.Began)
+					if(touch.phase == TouchPhase.Began)
 					{
-						if(guiTexture.HitTest(touchs.position))
+						if(guiTexture.HitTest(touch.position))
 						{
 							action();
 						}

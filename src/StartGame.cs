@@ -22,9 +22,9 @@ public class StartGame : MonoBehaviour
         {
             for (int i = 0;i < Input.touchCount;i++)
             {
-                Touch z = Input.GetTouch(i);
-                if ((z.phase == TouchPhase.Began))
-                    if (guiTexture.HitTest(z.position))
+                Touch touch = Input.GetTouch(i);
+                if ((touch.phase == TouchPhase.Began))
+                    if (guiTexture.HitTest(touch.position))
                         action();
             }
         }
